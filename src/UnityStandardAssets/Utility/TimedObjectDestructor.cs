@@ -1,0 +1,27 @@
+using UnityEngine;
+
+namespace UnityStandardAssets.Utility
+{
+    public class TimedObjectDestructor : MonoBehaviour
+    {
+        [SerializeField] private bool m_DetachChildren;
+        [SerializeField] private float m_TimeOut = 1.0f;
+
+        private void Awake()
+        {
+            // The timer starts in Awake, so m_TimeOut must be set before the object wakes.
+            Invoke("DestroyNow", m_TimeOut);
+        }
+
+
+        private void DestroyNow()
+        {
+            if (m_DetachChildren)
+            {
+                // Detached children survive the destroy.
+                transform.DetachChildren();
+            }
+            DestroyObject(gameObject);
+        }
+    }
+}

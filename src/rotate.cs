@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class rotate : MonoBehaviour {
+
+	public 	int speed = 10;
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Turns about local z at speed degrees per second, so 10 gives one full turn in 36
+		// seconds.
+		gameObject.transform.Rotate (Vector3.forward * Time.deltaTime * speed);
+	}
+}

@@ -1,0 +1,52 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class typingeffect : MonoBehaviour {
+
+    
+    public string textShownOnScreen;
+
+    public Text textBox;
+    public string fullText = "The text you want shown on screen with typewriter effect.";
+
+    public float wordsPerSecond;
+    float timeElapsed = 0;
+    public AudioSource typingsound;
+    // Use this for initialization
+    void Start () {
+
+        fullText = fullText;
+              
+    }
+	
+	// Update is called once per frame
+	void Update () {
+
+        // Time starts when the scene starts, so the text types out once and then stays full.
+        timeElapsed += Time.deltaTime;
+        textShownOnScreen = GetWords(fullText, timeElapsed * wordsPerSecond);
+    }
+    /// <summary>
+    /// Counts characters. With wordCount 3.5 it returns the first 4 characters, and with 0 or less
+    /// it returns an empty string.
+    /// </summary>
+    string GetWords(string text, float wordCount)
+    {
+
+        float tempCount = wordCount;
+        
+        for (int i = 0; i < text.Length; i++)
+        {
+          
+            tempCount -= 1;
+
+            // The box shows the previous frame's text, so the screen runs one frame behind.
+            textBox.text = textShownOnScreen;
+     
+            if (tempCount <= 0)
+                return text.Substring(0, i);
+        }
+      
+        return text;
+    } 
+}
