@@ -133,7 +133,7 @@ public class Vehicle_Selection_Script : MonoBehaviour {
         Start_Sequence ();
 	}
 
-	void fixedUpdate()
+	void FixedUpdate()
 	{
 
 		Vehicles [Current_Index].gameObject.transform.Rotate (0f, RotationSpeed, 0f);

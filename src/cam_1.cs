@@ -14,15 +14,13 @@ public class cam_1 : MonoBehaviour {
 	}
 
 	private void Update () {
-		// Index wraps back to 0 only on the frame after reaching 4.
-		if (Index == 4) {Index = 0;}
 	}
 
 	public void NextCam () {
-		Index++;
+		Index = (Index + 1) % Cams.Length;
 		Cams[Index].SetActive(true);
 		// The previous camera is turned off only after the next one is on.
-		Cams[Index - 1].SetActive(false);
+		Cams[(Index + Cams.Length - 1) % Cams.Length].SetActive(false);
 	}
 
 }

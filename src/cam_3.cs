@@ -10,13 +10,12 @@ public class cam_3 : MonoBehaviour {
 	}
 
 	private void Update () {
-		if (Index == 4) {Index = 0;}
 	}
 
 	public void NextCam () {
-		Index++;
+		Index = (Index + 1) % Cams.Length;
 		Cams[Index].SetActive(true);
-		Cams[Index - 1].SetActive(false);
+		Cams[(Index + Cams.Length - 1) % Cams.Length].SetActive(false);
 	}
 
 }

@@ -25,6 +25,7 @@ public class typingeffect : MonoBehaviour {
         // Time starts when the scene starts, so the text types out once and then stays full.
         timeElapsed += Time.deltaTime;
         textShownOnScreen = GetWords(fullText, timeElapsed * wordsPerSecond);
+        textBox.text = textShownOnScreen;
     }
     /// <summary>
     /// Counts characters. With wordCount 3.5 it returns the first 4 characters, and with 0 or less
@@ -38,13 +39,10 @@ public class typingeffect : MonoBehaviour {
         for (int i = 0; i < text.Length; i++)
         {
           
-            tempCount -= 1;
-
-            // The box shows the previous frame's text, so the screen runs one frame behind.
-            textBox.text = textShownOnScreen;
-     
             if (tempCount <= 0)
                 return text.Substring(0, i);
+
+            tempCount -= 1;
         }
       
         return text;
