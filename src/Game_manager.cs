@@ -47,6 +47,7 @@ public class Game_manager : MonoBehaviour
         TimerText.text = string.Format("{0:0}:{1:00}", minutes, seconds);
         
         Timer -= Time.deltaTime;
+        if (Timer < 0f) Timer = 0f;
             
             minutes = Mathf.Floor(Timer / 60);
             seconds = (Timer % 60);
