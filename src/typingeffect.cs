@@ -14,8 +14,6 @@ public class typingeffect : MonoBehaviour {
     public AudioSource typingsound;
     // Use this for initialization
     void Start () {
-
-        fullText = fullText;
               
     }
 	
@@ -34,15 +32,13 @@ public class typingeffect : MonoBehaviour {
     string GetWords(string text, float wordCount)
     {
 
-        float tempCount = wordCount;
-        
         for (int i = 0; i < text.Length; i++)
         {
           
-            if (tempCount <= 0)
+            if (wordCount <= 0)
                 return text.Substring(0, i);
 
-            tempCount -= 1;
+            wordCount -= 1;
         }
       
         return text;
