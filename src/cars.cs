@@ -44,12 +44,11 @@ public class cars : MonoBehaviour {
 			GetComponent<Rigidbody>().isKinematic = true;
 			StartCoroutine(car_frz());
 			man_sit.GetComponent<Animator>().SetTrigger("Exit Car");
-			string nm = col.gameObject.name;
 			// The end trigger's object name must be a level number; int.Parse throws otherwise.
-			int changeInt = int.Parse(nm);
+			int level = int.Parse(col.gameObject.name);
 			
 			// Unlocks only upward; e.g. stored 2, finishing "3" stores 4, stored 5 stays.
-			if (PlayerPrefs.GetInt("Levels_Unlocked") <= changeInt) {PlayerPrefs.SetInt("Levels_Unlocked", changeInt + 1);}
+			if (PlayerPrefs.GetInt("Levels_Unlocked") <= level) {PlayerPrefs.SetInt("Levels_Unlocked", level + 1);}
 
 			StartCoroutine(compt());
 			// Points accumulates 500 per finish, while Score is overwritten with 500.
