@@ -104,7 +104,7 @@ public class Vehicle_Selection_Script : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt (Points_Keyword, current_Points - Points_To_Unlock[Current_Index-1]);
 			// 1 marks a vehicle as owned. CheckLocked treats 0, or a missing key, as locked.
-			PlayerPrefs.SetInt (Vehicle_keyword + "" + Current_Index, 1);
+			PlayerPrefs.SetInt (Vehicle_keyword + Current_Index, 1);
 			
 		}
 		// Compared against the same points read above, so exactly one of the two branches runs.
@@ -178,10 +178,10 @@ public class Vehicle_Selection_Script : MonoBehaviour {
 	void Inetilize_Vehicle_Purchase_Data()
 	{
 		
-		PlayerPrefs.SetInt (Vehicle_keyword + "" + "0", 1);
+		PlayerPrefs.SetInt (Vehicle_keyword + "0", 1);
 		for (int i=1; i<Vehicles.Length; i++) 
 		{
-						PlayerPrefs.SetInt (Vehicle_keyword + "" + i, 0);
+						PlayerPrefs.SetInt (Vehicle_keyword + i, 0);
 		}
 	}
 	void Show_Points()
@@ -249,7 +249,7 @@ public class Vehicle_Selection_Script : MonoBehaviour {
 
 
 
-			if(PlayerPrefs.GetInt(Vehicle_keyword + "" + Current_Index)==0)
+			if(PlayerPrefs.GetInt(Vehicle_keyword + Current_Index)==0)
 			{
 					Single_Lock_Image.SetActive (true);
 					Buy_Buttton.SetActive (true);
@@ -266,7 +266,7 @@ public class Vehicle_Selection_Script : MonoBehaviour {
 		if(Enable_Multiple_Lock_Images)
 		{
 			clear_All_Locks ();
-			if(PlayerPrefs.GetInt(Vehicle_keyword + "" + Current_Index)==0)
+			if(PlayerPrefs.GetInt(Vehicle_keyword + Current_Index)==0)
 			{
 				// Lock images are also shifted by one, so vehicle i uses
 				// Multiple_Lock_Images[i-1].
