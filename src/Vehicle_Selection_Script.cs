@@ -63,7 +63,7 @@ public class Vehicle_Selection_Script : MonoBehaviour {
 		}
 		Vehicles[Current_Index].SetActive(true);
         CheckLocked();
-        Show_Spaces();
+        Show_Specifications();
 	}
 	/// <summary>
 	/// Going past the end wraps to index 0.
@@ -81,7 +81,7 @@ public class Vehicle_Selection_Script : MonoBehaviour {
 		}
 		Vehicles[Current_Index].SetActive(true);
         CheckLocked();
-        Show_Spaces();
+        Show_Specifications();
 	}
 	
 	/// <summary>
@@ -111,7 +111,7 @@ public class Vehicle_Selection_Script : MonoBehaviour {
 		if(current_Points < Points_To_Unlock[Current_Index-1])
 		{
 			nocash.SetActive(true);
-			StartCoroutine(Stop());
+			StartCoroutine(Hide_No_Cash());
 		}
 		
 		clear_All_Locks();
@@ -169,7 +169,7 @@ public class Vehicle_Selection_Script : MonoBehaviour {
 		Vehicles[Current_Index].SetActive (true);
 		CheckLocked ();
 
-        Show_Spaces ();
+        Show_Specifications ();
 		
 		
 	}
@@ -223,7 +223,7 @@ public class Vehicle_Selection_Script : MonoBehaviour {
 			
 		}
 	}
-	void Show_Spaces()
+	void Show_Specifications()
 	{
 		if(Enable_Vehicle_Spacification_Images)
 		{
@@ -296,7 +296,7 @@ public class Vehicle_Selection_Script : MonoBehaviour {
 	}
 
 
-    	IEnumerator Stop()
+    	IEnumerator Hide_No_Cash()
 	{
 		// Uses real time, so the message still hides when timeScale is 0.
 		yield return new WaitForSecondsRealtime(1.5f);
